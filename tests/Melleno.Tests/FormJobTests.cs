@@ -188,7 +188,7 @@ namespace Melleno.Tests
             Click("Command8");
             Assert.DoesNotContain("第1路放音成功", Log());
 
-            File.WriteAllBytes("1.wav", Enumerable.Repeat((byte)128, 2400).ToArray());
+            File.WriteAllBytes("1.wav", Enumerable.Repeat((byte)128, 8000).ToArray());
             Click("Command8");
             Assert.Equal("第1路放音成功", Log().Last());
             Click("Command17");
@@ -197,9 +197,9 @@ namespace Melleno.Tests
             Click("Command17");
             Assert.Equal("第1路放音结束", Log().Last());
 
-            // 2400 samples play for 0.3 s and then end by themselves.
+            // 8000 samples play for a second and then end by themselves.
             Click("Command8");
-            Thread.Sleep(400);
+            Thread.Sleep(1100);
             Click("Command17");
             Assert.Equal("第1路放音结束", Log().Last());
         }
