@@ -33,8 +33,7 @@ struct line {
     struct cid cid[CIDS];
     FILE *record;
     double record_start;
-    int playing;
-    double play_end;
+    double play_end; /* 0 when no play was started */
 };
 
 static int card_open;
@@ -149,7 +148,7 @@ static void finish_record(struct line *l)
 
 static int play_running(struct line *l)
 {
-    return l->playing && now() < l->play_end;
+    return now() < l->play_end;
 }
 
 BOOL Lt_InitialCard(int UserId, int UserIdSn, int UserPass)
@@ -176,7 +175,7 @@ BOOL Lt_ReleaseCard(void)
     BOOL was_open = card_open;
     for (int i = 0; i < LINES; i++) {
         if (lines[i].record) finish_record(&lines[i]);
-        lines[i].playing = 0;
+        lines[i].play_end = 0;
     }
     card_open = 0;
     listened = -1;
@@ -225,7 +224,6 @@ BOOL Lt_StartPlayFile(int hDev, int LineId, const char *FileName, int StarPos)
         fseek(f, 0, SEEK_END);
         long left = ftell(f) - StarPos;
         fclose(f);
-        l->playing = 1;
         l->play_end = now() + (left > 0 ? (double)left / RATE : 0);
     }
     return trace(f != NULL, "Lt_StartPlayFile(%d, %d, \"%s\", %d)", hDev, LineId,
@@ -236,7 +234,7 @@ BOOL Lt_StopPlayFile(int hDev, int LineId)
 {
     struct line *l = line_of(hDev, LineId);
     BOOL ok = l && play_running(l);
-    if (l) l->playing = 0;
+    if (l) l->play_end = 0;
     return trace(ok, "Lt_StopPlayFile(%d, %d)", hDev, LineId);
 }
 

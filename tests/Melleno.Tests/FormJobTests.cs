@@ -59,20 +59,17 @@ namespace Melleno.Tests
         /// <summary>Lets the form's timers tick until the condition holds, for five seconds at most.</summary>
         static void WaitFor(Func<bool> condition)
         {
-            var clock = Stopwatch.StartNew();
-            while (!condition() && clock.Elapsed < TimeSpan.FromSeconds(5))
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
+            Pump(condition, 5000);
             Assert.True(condition());
         }
 
         /// <summary>Lets the form's timers tick for the given time.</summary>
-        static void Pump(int milliseconds)
+        static void Pump(int milliseconds) => Pump(() => false, milliseconds);
+
+        static void Pump(Func<bool> done, int milliseconds)
         {
             var clock = Stopwatch.StartNew();
-            while (clock.ElapsedMilliseconds < milliseconds)
+            while (!done() && clock.ElapsedMilliseconds < milliseconds)
             {
                 Application.DoEvents();
                 Thread.Sleep(5);
