@@ -157,7 +157,7 @@ namespace Melleno
              bool a;
              // LineId 0 goes to textBox1 and LineId 1 to textBox2.
              a = Module.Lt_PhoneIsPickUp(0, 0);
-             if (a)
+             if (!a)
              {
                  textBox1.Text = "第1路挂机";
 
@@ -168,7 +168,7 @@ namespace Melleno
              }
 
              a = Module.Lt_PhoneIsPickUp(0, 1);
-             if (a)
+             if (!a)
              {
                  textBox2.Text = "第2路挂机";
 
@@ -231,6 +231,8 @@ namespace Melleno
          {
              // timer3 ticks every 10 ms, an interval set in the designer, far faster than the 100
              // ms default of the other timers.
+             Module.Lt_ReadyReceiveCid(0, 0);
+             Module.Lt_ReadyReceiveCid(0, 1);
              timer3.Enabled = true;
          }
 

@@ -156,7 +156,7 @@ BOOL Lt_InitialCard(int UserId, int UserIdSn, int UserPass)
     for (int i = 0; i < LINES; i++) {
         if (lines[i].record) finish_record(&lines[i]);
         memset(&lines[i], 0, sizeof lines[i]);
-        lines[i].hungup = lines[i].dtmf_armed = lines[i].cid_armed = 1;
+        lines[i].hungup = 1;
     }
     FILE *f = fopen("line-events.txt", "rb");
     events_read = 0;
@@ -185,7 +185,7 @@ BOOL Lt_ReleaseCard(void)
 BOOL Lt_PhoneIsPickUp(int hDev, int LineId)
 {
     struct line *l = line_of(hDev, LineId);
-    return l && l->hungup;
+    return l && !l->hungup;
 }
 
 BOOL Lt_PhoneIsRing(int hDev, int LineId)
