@@ -229,10 +229,10 @@ namespace Melleno
 
          private void Command13_Click(object sender, EventArgs e)
          {
-             // timer3 ticks every 10 ms, an interval set in the designer, far faster than the 100
-             // ms default of the other timers.
              Module.Lt_ReadyReceiveCid(0, 0);
              Module.Lt_ReadyReceiveCid(0, 1);
+             // timer3 ticks every 10 ms, an interval set in the designer, far faster than the 100
+             // ms default of the other timers.
              timer3.Enabled = true;
          }
 
