@@ -181,7 +181,7 @@ namespace Melleno
 
          private void Command8_Click(object sender, EventArgs e)
          {
-            // The last argument is StarPos, here 0. Only success is logged.
+            // The last argument is StartPos, here 0. Only success is logged.
             if(Module.Lt_StartPlayFile(0, 0, "1.wav", 0))
             {
                 listBox1.Items.Add("第1路放音成功");

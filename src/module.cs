@@ -65,7 +65,7 @@ namespace Melleno
             ExactSpelling = true,
             SetLastError = true,
             CallingConvention = CallingConvention.StdCall)]
-            public extern static System.Boolean Lt_StartPlayFile(int hDev, int LineId, string FileName, int StarPos);
+            public extern static System.Boolean Lt_StartPlayFile(int hDev, int LineId, string FileName, int StartPos);
 
             //停止放音
             [DllImport("LtPhoneRec.dll",

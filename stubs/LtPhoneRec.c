@@ -216,18 +216,18 @@ BOOL Lt_StopRecordFile(int hDev, int LineId)
     return trace(ok, "Lt_StopRecordFile(%d, %d)", hDev, LineId);
 }
 
-BOOL Lt_StartPlayFile(int hDev, int LineId, const char *FileName, int StarPos)
+BOOL Lt_StartPlayFile(int hDev, int LineId, const char *FileName, int StartPos)
 {
     struct line *l = line_of(hDev, LineId);
     FILE *f = l && FileName ? fopen(FileName, "rb") : NULL;
     if (f) {
         fseek(f, 0, SEEK_END);
-        long left = ftell(f) - StarPos;
+        long left = ftell(f) - StartPos;
         fclose(f);
         l->play_end = now() + (left > 0 ? (double)left / RATE : 0);
     }
     return trace(f != NULL, "Lt_StartPlayFile(%d, %d, \"%s\", %d)", hDev, LineId,
-                 FileName ? FileName : "", StarPos);
+                 FileName ? FileName : "", StartPos);
 }
 
 BOOL Lt_StopPlayFile(int hDev, int LineId)
