@@ -103,10 +103,10 @@ namespace Melleno
 
          private void timer4_Tick(object sender, EventArgs e)
          {
-             bool a;
+             bool silent;
              // 25 is passed as delaysecond. A true result is shown as disconnected.
-             a = Module.Lt_CheckSilenceDelay(0, 0, 25);
-             if (a)
+             silent = Module.Lt_CheckSilenceDelay(0, 0, 25);
+             if (silent)
              {
                  textBox3.Text = "第1路断线";
 
@@ -116,8 +116,8 @@ namespace Melleno
                  textBox3.Text = "第1路连线";
              }
 
-             a = Module.Lt_CheckSilenceDelay(0, 1, 25);
-             if (a)
+             silent = Module.Lt_CheckSilenceDelay(0, 1, 25);
+             if (silent)
              {
                  textBox4.Text = "第2路断线";
 
@@ -154,10 +154,10 @@ namespace Melleno
 
          private void timer1_Tick(object sender, EventArgs e)
          {
-             bool a;
+             bool pickedUp;
              // LineId 0 goes to textBox1 and LineId 1 to textBox2.
-             a = Module.Lt_PhoneIsPickUp(0, 0);
-             if (!a)
+             pickedUp = Module.Lt_PhoneIsPickUp(0, 0);
+             if (!pickedUp)
              {
                  textBox1.Text = "第1路挂机";
 
@@ -167,8 +167,8 @@ namespace Melleno
                  textBox1.Text = "第1路摘机";
              }
 
-             a = Module.Lt_PhoneIsPickUp(0, 1);
-             if (!a)
+             pickedUp = Module.Lt_PhoneIsPickUp(0, 1);
+             if (!pickedUp)
              {
                  textBox2.Text = "第2路挂机";
 
@@ -244,9 +244,9 @@ namespace Melleno
             StringBuilder cidNumStr = new StringBuilder(32, 200);
             StringBuilder cidNameStr = new StringBuilder(32, 200);
 
-            bool iddt;
-            iddt = Module.Lt_GetCidStr(0, 0, ciddtStr, cidNumStr, cidNameStr);
-            if (iddt)
+            bool cidReceived;
+            cidReceived = Module.Lt_GetCidStr(0, 0, ciddtStr, cidNumStr, cidNameStr);
+            if (cidReceived)
             {
                 listBox1.Items.Add(ciddtStr);
                 listBox1.Items.Add(cidNumStr);
@@ -259,9 +259,9 @@ namespace Melleno
             StringBuilder cidNumStr2 = new StringBuilder(32, 200);
             StringBuilder cidNameStr2 = new StringBuilder(32, 200);
 
-            bool iddt2;
-            iddt2 = Module.Lt_GetCidStr(0, 1, ciddtStr2, cidNumStr2, cidNameStr2);
-            if (iddt2)
+            bool cidReceived2;
+            cidReceived2 = Module.Lt_GetCidStr(0, 1, ciddtStr2, cidNumStr2, cidNameStr2);
+            if (cidReceived2)
             {
                 listBox1.Items.Add(ciddtStr2);
                 listBox1.Items.Add(cidNumStr2);
